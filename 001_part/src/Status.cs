@@ -1,0 +1,1 @@
+public enum Status { Single_player, Double_player }

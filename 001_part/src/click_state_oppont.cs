@@ -1,0 +1,1 @@
+public enum click_state_oppont { Default, up, down }

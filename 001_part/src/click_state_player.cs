@@ -1,0 +1,1 @@
+public enum click_state_player { Default, up, down }

@@ -1,0 +1,1 @@
+public enum stageBtn { Play, next, prv }
