@@ -42,13 +42,12 @@ public static class Program {
 		return o;
 	}
 
-	static GUITexture Picture(string name, Texture texture, GameObject parent = null) {
+	// A picture whose texture the scripts set when they start.
+	static GUITexture Picture(string name, GameObject parent = null) {
 		var o = new GameObject(name);
 		o.transform.parent = parent?.transform;
 		o.AddComponent<Animation>();
-		var gui = o.AddComponent<GUITexture>();
-		gui.texture = texture;
-		return gui;
+		return o.AddComponent<GUITexture>();
 	}
 
 	public static void Build() {
@@ -70,7 +69,7 @@ public static class Program {
 			m.NoStyle = new GUIStyle();
 		}
 
-		var scene = Picture("scene", null);
+		var scene = Picture("scene");
 		foreach (var type in Enum.GetValues<Arrows>()) {
 			var a = Button("arrow " + type, 100, 10 + 50 * (int)type).AddComponent<arrow>();
 			a.ArrowsType = type;
@@ -82,8 +81,8 @@ public static class Program {
 		}
 
 		var menu = new GameObject("selectionmenu");
-		var player = Picture("player", null, menu);
-		var opponent = Picture("opponent", null, menu);
+		var player = Picture("player", menu);
+		var opponent = Picture("opponent", menu);
 		new GameObject("flag");
 		var flags = Enumerable.Range(0, 6).Select(i => Art("flag" + i)).ToArray();
 		foreach (var type in Enum.GetValues<click_state>()) {
