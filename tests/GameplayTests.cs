@@ -37,6 +37,9 @@ public class GameplayTests {
 		Assert.InRange(Ball.velocity.z, 10f, 10.1f);
 		Assert.True(Ball.velocity.y > 0);
 		Assert.Empty(Lines(printed, "animation: camera_movement"));
+		Assert.True(Script<throwAllBall>("bowlingBall").is_first_round);
+		Play("release 377 150\nwait 4");
+		Assert.Equal(new Vector3(0.1837782f, 7.914799f, 14.86812f), Ball.transform.position);
 	}
 
 	[Fact]

@@ -63,7 +63,7 @@ public class throwAllBall : MonoBehaviour {
 			if(hit.point.x >=minLimitX && hit.point.x <=maxLimitX && hit.point.z <= 30)
 			{
 			// Dragging above uperLimit (20) throws at once; this path does not play the camera
-			// animation or start the reset.
+			// animation, but toggles the round and starts the reset like a release.
 			if(hit.point.y > uperLimit)
 			{
 
@@ -77,6 +77,8 @@ public class throwAllBall : MonoBehaviour {
 				// still applies at the next physics step.
 				basketballObject1.GetComponent<Rigidbody>().velocity = (Vector3.forward*speed);
 				isBallTouch[0]=false;
+				is_first_round = !is_first_round;
+				StartCoroutine(resetball());
 			}
 			else
 			{
@@ -112,7 +114,6 @@ public class throwAllBall : MonoBehaviour {
 					is_first_round = !is_first_round;
 					Debug.Log("is_first_round  = "+is_first_round);
 
-					// Only throws that end in a release schedule a reset.
 					StartCoroutine(resetball());
 
 				}
