@@ -11,7 +11,7 @@ public class throwAllBall : MonoBehaviour {
 	public int speed;
 	internal Vector3 position;
 	internal Vector3 targetposition;
-	private GameObject basketballObject1;
+	private GameObject bowlingBall;
 	internal bool[] isBallTouch;
 	public int hitPointY = 25;
 	internal int uperLimit = 20;
@@ -28,7 +28,7 @@ public class throwAllBall : MonoBehaviour {
 	public bool is_first_round;
 
 	public virtual void Start (){
-	basketballObject1 = GameObject.Find("bowlingBall");
+	bowlingBall = GameObject.Find("bowlingBall");
 		isBallTouch = new bool[4];
 		
 	}
@@ -45,13 +45,13 @@ public class throwAllBall : MonoBehaviour {
 
 			if( Input.GetButtonDown ("Fire1")){
 				
-				basketballObject1 = GameObject.Find("bowlingBall");
-				if(hit.collider.name == basketballObject1.name)
+				bowlingBall = GameObject.Find("bowlingBall");
+				if(hit.collider.name == bowlingBall.name)
 				{
 										// The ball is armed only while its z is below maxLimitZ
 										// (40), so a ball already down the lane cannot be grabbed
 										// again.
-										if(!(basketballObject1.transform.position.z >= maxLimitZ))
+										if(!(bowlingBall.transform.position.z >= maxLimitZ))
 									isBallTouch[0] = true;
 
 				}
@@ -72,24 +72,24 @@ public class throwAllBall : MonoBehaviour {
 				// the force.
 				aimPoint.y = hitPointY;
 				hit.point = aimPoint;
-				basketballObject1.GetComponent<Rigidbody>().AddForce((hit.point-transform.position) * power);
+				bowlingBall.GetComponent<Rigidbody>().AddForce((hit.point-transform.position) * power);
 				// Setting velocity after AddForce overwrites the current velocity; the added force
 				// still applies at the next physics step.
-				basketballObject1.GetComponent<Rigidbody>().velocity = (Vector3.forward*speed);
+				bowlingBall.GetComponent<Rigidbody>().velocity = (Vector3.forward*speed);
 				isBallTouch[0]=false;
 				is_first_round = !is_first_round;
 				StartCoroutine(resetball());
 			}
 			else
 			{
-				Vector3 ballPosition = basketballObject1.transform.position;
+				Vector3 ballPosition = bowlingBall.transform.position;
 				ballPosition.x = hit.point.x;
-				basketballObject1.transform.position = ballPosition;
+				bowlingBall.transform.position = ballPosition;
 			}
 			}
 
 			}
-			if (Input.GetButtonUp ("Fire1" ) && hit.collider.name != basketballObject1.name) {
+			if (Input.GetButtonUp ("Fire1" ) && hit.collider.name != bowlingBall.name) {
 				// Inside this region a release counts only with y above 7.8 and z below 20;
 				// anywhere else it is always accepted.
 				if (hit.point.y <= 3.8f || hit.point.z <= 30)
@@ -106,8 +106,8 @@ public class throwAllBall : MonoBehaviour {
 				if(isBallTouch[0])
 				{
 					
-					basketballObject1.GetComponent<Rigidbody>().AddForce((hit.point-transform.position) * power);
-					basketballObject1.GetComponent<Rigidbody>().velocity = (Vector3.forward*speed);
+					bowlingBall.GetComponent<Rigidbody>().AddForce((hit.point-transform.position) * power);
+					bowlingBall.GetComponent<Rigidbody>().velocity = (Vector3.forward*speed);
 					isBallTouch[0]=false;
 					GameObject.Find("Main Camera").GetComponent<Animation>().Play("camera_movement");
 					// Toggles on every completed throw, so two throws make one round.
@@ -137,8 +137,8 @@ public class throwAllBall : MonoBehaviour {
 	public virtual IEnumerator resetball () {
 		yield return new WaitForSeconds (4f);
 		// Sleep stops the body so the teleported ball does not keep its old velocity.
-		basketballObject1.GetComponent<Rigidbody>().Sleep();
-		basketballObject1.transform.position = new Vector3(0.1837782f, 7.914799f, 14.86812f);
+		bowlingBall.GetComponent<Rigidbody>().Sleep();
+		bowlingBall.transform.position = new Vector3(0.1837782f, 7.914799f, 14.86812f);
         GameObject.Find("Main Camera").transform.position = new Vector3(2.483471f, 35.48146f, -24.60332f);
 		GameObject.Find("Cube").SendMessage("destroy_pin");
 	}
