@@ -228,8 +228,6 @@ public class FlagSelector : MonoBehaviour {
 	}
 	public virtual bool IsMobile () {
 		
-		var isMobile = (Application.platform == RuntimePlatform.Android)||(Application.platform == RuntimePlatform.IPhonePlayer);
-		
-		return isMobile;
+		return (Application.platform == RuntimePlatform.Android)||(Application.platform == RuntimePlatform.IPhonePlayer);
 	}
 }

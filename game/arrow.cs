@@ -91,7 +91,6 @@ public class arrow : MonoBehaviour {
 
 	public virtual bool IsMobile() {
 		
-		var isMobile = (Application.platform == RuntimePlatform.Android)||(Application.platform == RuntimePlatform.IPhonePlayer);
-		return isMobile;
+		return (Application.platform == RuntimePlatform.Android)||(Application.platform == RuntimePlatform.IPhonePlayer);
 	}
 }

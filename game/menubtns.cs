@@ -38,9 +38,6 @@ public class menubtns : MonoBehaviour {
 	
 	// Update is called once per frame
 	public virtual void Update () {
-		bool quitShown;
-		quitShown=true;
-		
 		if(Input.touchCount>0)
 		{
 			foreach(Touch touch in Input.touches)
@@ -70,7 +67,7 @@ public class menubtns : MonoBehaviour {
 					Quit=true;
 					mainSceen =false;
 				}
-			else if(Quit==quitShown)
+			else
 				{
 					Quit=false;
 					mainSceen = true;
@@ -159,10 +156,8 @@ public class menubtns : MonoBehaviour {
 	}
 	public virtual void OnGUI()
 	{
-		bool quitShown=true;
-		
 		// The dialog draws every GUI pass while Quit is true; the No button closes it.
-		if(Quit == quitShown)
+		if(Quit)
 		{
 			GUI.DrawTexture(new Rect(-10,0,Screen.width+80,Screen.height-50),quitmenu);
 			
@@ -179,8 +174,6 @@ public class menubtns : MonoBehaviour {
 	
 	public virtual bool IsMobile () {
 		
-		var isMobile = (Application.platform == RuntimePlatform.Android)||(Application.platform == RuntimePlatform.IPhonePlayer);
-		
-		return isMobile;
+		return (Application.platform == RuntimePlatform.Android)||(Application.platform == RuntimePlatform.IPhonePlayer);
 	}
 }

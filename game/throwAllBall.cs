@@ -126,8 +126,7 @@ public class throwAllBall : MonoBehaviour {
 	
 	public virtual bool checkLimit(Vector3 curserPosition) {
 			// Bounds are strict, so a point exactly on a limit is outside.
-			var withinLimits = ((curserPosition.x>minLimitX && curserPosition.x<maxLimitX) && curserPosition.y>minLimitY) && (curserPosition.y<maxLimitY);
-			return withinLimits;
+			return ((curserPosition.x>minLimitX && curserPosition.x<maxLimitX) && curserPosition.y>minLimitY) && (curserPosition.y<maxLimitY);
 	}
 
 	/// <summary>

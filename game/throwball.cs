@@ -35,8 +35,6 @@ Debug.Log(hit.point);
 				// Height and depth of the target are fixed; only the cursor x affects the force
 				// direction.
 				targetPoint.y = 28.1f;
-				hit.point = targetPoint;
-				targetPoint = hit.point;
 				targetPoint.z = 38.9f;
 				hit.point = targetPoint;
 

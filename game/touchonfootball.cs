@@ -10,11 +10,11 @@ public class touchonfootball : MonoBehaviour {
 		public virtual void Update () {
 			
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
-			RaycastHit hit =default(RaycastHit);
+			RaycastHit hit;
 
 			// The result is ignored; a missed ray leaves hit at its default with a null collider,
 			// which the checks below guard.
-			if( Physics.Raycast(ray.origin,ray.direction,out hit)) {}
+			Physics.Raycast(ray.origin,ray.direction,out hit);
 			if(Input.GetButtonDown ("Fire1")&&hit.collider != null&&hit.collider.name == "Basketball_2"){
 				islaunch_ball=true;
 			}
